@@ -83,7 +83,7 @@ namespace BestCalculator
                 Console.Write("]\r");
             }
 
-            Console.WriteLine("Select an operation (+, -, *, /): ");
+            Console.WriteLine("\nSelect an operation (+, -, *, /): ");
             char operation;
             // char.TryParse only succeeds for input of exactly one character, so "++" or an empty
             // line is re-prompted. Any other single character is accepted here and rejected later
